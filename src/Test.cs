@@ -1,0 +1,38 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Logs the digit count of i every frame; setting such in the Inspector increments i once.
+/// </summary>
+[Serializable]
+public class Test : MonoBehaviour
+{
+	public int i;
+
+	public bool such;
+
+	public Test()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		if (such)
+		{
+			i += 1;
+			such = false;
+		}
+		string text = i.ToString();
+		Debug.Log(text.Length);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Turns this object toward the object named LeftHandZombie while keeping it upright.
+/// </summary>
+[Serializable]
+public class Zombie_LookAt : MonoBehaviour
+{
+	public Transform look;
+
+	public Zombie_LookAt()
+	{
+	}
+
+	public virtual void Start()
+	{
+		// Throws in Start if no object named LeftHandZombie exists.
+		look = (UnityEngine.Transform)GameObject.Find("LeftHandZombie").GetComponent(typeof(Transform));
+	}
+
+	public virtual void Update()
+	{
+		transform.LookAt(look);
+		// Zeroing x and z leaves only the yaw, so the object does not tilt.
+		int x = (int)0;
+		Vector3 eulerAngles = transform.eulerAngles;
+		eulerAngles.x = x;
+		transform.eulerAngles = eulerAngles;
+		int z = (int)0;
+		Vector3 vector2 = transform.eulerAngles;
+		vector2.z = z;
+		transform.eulerAngles = vector2;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

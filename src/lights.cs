@@ -1,0 +1,31 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Schedules LightsOnOFF every 2 seconds starting after 2 seconds.
+/// </summary>
+[Serializable]
+public class lights : MonoBehaviour
+{
+	public bool @bool;
+
+	public lights()
+	{
+	}
+
+	public virtual void Start()
+	{
+		// Unity calls the method by name; it must exist on a component of this object.
+		InvokeRepeating("LightsOnOFF", (float)2, (float)2);
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}
