@@ -92,7 +92,7 @@ namespace UnityEngine
 
 		static bool Inside(Vector3 p, Vector3 min, Vector3 max)
 		{
-			return p.x > min.x && p.x < max.x && p.y > min.y && p.y < max.y && p.z > min.z && p.z < max.z;
+			return p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
 		}
 
 		/// <summary>Moves each body by its velocity, then sends the messages of pairs that started to overlap.</summary>
@@ -171,7 +171,7 @@ namespace UnityEngine
 					far = Math.Min(far, Math.Max(t1, t2));
 					miss = near > far;
 				}
-				if (!miss && near <= best)
+				if (!miss && near < best)
 				{
 					best = near;
 					hitInfo = new RaycastHit { point = origin + d * near, distance = near, collider = c };

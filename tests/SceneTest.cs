@@ -6,17 +6,27 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Each test starts from a clean engine and builds its objects as a scene holds them.</summary>
-public abstract class SceneTest
+public abstract class SceneTest : IDisposable
 {
 	protected SceneTest()
 	{
 		Engine.Reset();
 	}
 
+	/// <summary>No script threw and no message went unanswered.</summary>
+	public void Dispose()
+	{
+		Assert.DoesNotContain(Engine.log, l => l.StartsWith("Error:"));
+	}
+
 	protected static GameObject Obj(string name, string tag = "Untagged", Transform parent = null)
 	{
 		var go = new GameObject(name) { tag = tag };
-		if (parent != null) go.transform.parent = parent;
+		if (parent != null)
+		{
+			go.transform.parent = parent;
+			go.transform.localPosition = Vector3.zero;
+		}
 		return go;
 	}
 
