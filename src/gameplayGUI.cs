@@ -623,6 +623,37 @@ public class gameplayGUI : MonoBehaviour
 				sound_ShowTime.audio.Play();
 				play_ShowTime = false;
 			}
+			if (play_ClockPickup)
+			{
+				sound_ClockPickup.audio.Play();
+				play_ClockPickup = false;
+			}
+			if (play_BoostPickup)
+			{
+				sound_BoostPickup.audio.Play();
+				play_BoostPickup = false;
+			}
+			if (play_ShieldPickup)
+			{
+				sound_ShieldPickup.audio.Play();
+				play_ShieldPickup = false;
+			}
+			if (play_Shield_ON)
+			{
+				if (!sound_Shield_ON.audio.isPlaying)
+				{
+					sound_Shield_ON.audio.Play();
+				}
+				play_Shield_ON = false;
+			}
+			if (play_Boost_OFF)
+			{
+				if (!sound_Boost_OFF.audio.isPlaying)
+				{
+					sound_Boost_OFF.audio.Play();
+				}
+				play_Boost_OFF = false;
+			}
 		}
 	}
 

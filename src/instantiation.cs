@@ -135,11 +135,8 @@ public class instantiation : MonoBehaviour
 			IsTarget = false;
 			return;
 		}
-		// Both cameras are turned off before their active state is checked, so the checks below
-		// can never be true; cam_Rag then keeps its own position.
-		cam_1.SetActive(false);
-		cam_2.SetActive(false);
-		// IsTarget makes the crash camera set up once per crash and reset when the crash ends.
+		// IsTarget makes the crash camera set up once per crash and reset when the crash ends. It
+		// starts where the active ride camera was, before both are turned off.
 		if (!IsTarget)
 		{
 			if (cam_1.active)
@@ -154,6 +151,8 @@ public class instantiation : MonoBehaviour
 			cam_Rag.SendMessage("setTarget_rag");
 			IsTarget = true;
 		}
+		cam_1.SetActive(false);
+		cam_2.SetActive(false);
 	}
 
 	public virtual void Cam_View()
