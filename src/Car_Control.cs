@@ -174,6 +174,7 @@ public class Car_Control : MonoBehaviour {
 	public void Start(){
 		isEnable_playTime = true;
 		rb = GetComponent<Rigidbody>();//Get vehicle's rigidbody
+		TopSpeed();//top speed of the chosen car
 	}
 	
 	// Update is called once per frame
@@ -202,6 +203,8 @@ public class Car_Control : MonoBehaviour {
 		RaceBrake_Functionality ();//! function of brake and race 
 		WheelTransformRotation ();//Player Car wheel rotation
 		Deceleration ();//To decrease Player car speed
+		MultipleBoosts_functionality ();//Boost effects, ended after their time
+		MultipleShields_Functionality ();//Shield effects, ended after their time or hits
 		
 		//-------PLAYER SCORE CALCULATION BY Distance Traveled---------//
 		Score ();//! Count and display on the Ui
@@ -330,8 +333,8 @@ public class Car_Control : MonoBehaviour {
 				}
 			}
 			
-			// Frontal contacts slow the car only in Select_mode 2.
-			if(PlayerPrefs.GetInt("Select_mode") == 2 && other.gameObject.tag == "front"){//Going forward with the Player car
+			// Frontal contacts slow the car only in two-way traffic (Traffic_mode 2).
+			if(PlayerPrefs.GetInt("Traffic_mode") == 2 && other.gameObject.tag == "front"){//Going forward with the Player car
 				gui_script.play_LoCrash = true;
 				speed -= HitFactor; 		//To reduce speed
 				rb.velocity = transform.forward * speed;
