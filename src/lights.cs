@@ -25,6 +25,12 @@ public class lights : MonoBehaviour
 	{
 	}
 
+	public virtual void LightsOnOFF()
+	{
+		@bool = !@bool;
+		light.enabled = @bool;
+	}
+
 	public virtual void Main()
 	{
 	}

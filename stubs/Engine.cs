@@ -49,8 +49,10 @@ namespace UnityEngine
 			invokes.Clear();
 			pendingDestroys.Clear();
 			Physics.touching.Clear();
+			Physics.mouseTarget = null;
 			PlayerPrefs.DeleteAll();
 			Input.Clear();
+			Input.mouseHeld = false;
 			Input.held.Clear();
 			Input.touches.Clear();
 			Input.mousePosition = Vector3.zero;

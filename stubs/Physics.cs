@@ -83,7 +83,7 @@ namespace UnityEngine
 	public static class Physics
 	{
 		internal static HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
-		static Collider mouseTarget;
+		internal static Collider mouseTarget;
 
 		static Collider[] Boxes()
 		{
