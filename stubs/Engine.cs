@@ -93,8 +93,7 @@ namespace UnityEngine
 			foreach (Invocation inv in invokes.ToArray())
 				if (IsLive(inv.owner) && Time.now >= inv.at - 1e-6)
 				{
-					if (inv.rate < 0) invokes.Remove(inv);
-					else inv.at += inv.rate;
+					inv.at += inv.rate;
 					if (!Call(inv.owner, inv.method, null))
 						Debug.LogError("Trying to Invoke method: " + inv.owner.GetType().Name + "." + inv.method + " couldn't be called.");
 				}
@@ -280,7 +279,7 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get { return 1 / 60f; } }
 	}
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch

@@ -33,7 +33,6 @@ namespace UnityEngine
 		/// <summary>Set once a Button has taken this frame's click, as the engine uses up the event.</summary>
 		internal static bool used;
 
-		public static bool Button(Rect position, string text) { return Button(position, new GUIContent(text), null); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, new GUIContent(text), style); }
 		public static bool Button(Rect position, GUIContent content) { return Button(position, content, null); }
 

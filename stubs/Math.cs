@@ -10,9 +10,6 @@ namespace UnityEngine
 
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
-		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-		public override string ToString() { return string.Format("({0:F1}, {1:F1})", x, y); }
 	}
 
 	public struct Vector3
@@ -36,7 +33,6 @@ namespace UnityEngine
 		public void Normalize() { this = normalized; }
 
 		public static float Magnitude(Vector3 v) { return v.magnitude; }
-		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
@@ -170,8 +166,6 @@ namespace UnityEngine
 			Vector3 t = Vector3.Cross(u, v) * 2;
 			return v + t * q.w + Vector3.Cross(u, t);
 		}
-
-		public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
 	}
 
 	/// <summary>Only translation, rotation and scale, which is all that TRS makes.</summary>
@@ -186,14 +180,6 @@ namespace UnityEngine
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s) { return new Matrix4x4 { t = pos, r = q, s = s, set = true }; }
 
 		public Vector3 MultiplyPoint(Vector3 p) { return set ? t + r * Vector3.Scale(s, p) : p; }
-
-		/// <summary>Maps a point back through the matrix, as a click on a scaled GUI needs.</summary>
-		public Vector3 InverseMultiplyPoint(Vector3 p)
-		{
-			if (!set) return p;
-			Vector3 q = Quaternion.Inverse(r) * (p - t);
-			return new Vector3(q.x / s.x, q.y / s.y, s.z == 0 ? 0 : q.z / s.z);
-		}
 	}
 
 	public static class Mathf
@@ -238,6 +224,5 @@ namespace UnityEngine
 		public static void InitState(int seed) { rng = new System.Random(seed); }
 		/// <summary>Excludes max; gives min when the two are equal.</summary>
 		public static int Range(int min, int max) { return min >= max ? min : rng.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 	}
 }

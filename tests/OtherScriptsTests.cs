@@ -8,12 +8,12 @@ public class OtherScriptsTests : SceneTest
 	{
 		PlayerPrefs.SetInt("highscore", 2);
 		var score = Add<ScoreCount>("score");
-		score.SendMessage("Score");
+		score.gameObject.SendMessage("Score");
 		Engine.Step();
 		Assert.Equal(2, PlayerPrefs.GetInt("highscore"));
 		Assert.True(Drawn("1") && Drawn("2"));
-		score.SendMessage("Score");
-		score.SendMessage("Score");
+		score.gameObject.SendMessage("Score");
+		score.gameObject.SendMessage("Score");
 		Engine.Step();
 		Assert.Equal(3, PlayerPrefs.GetInt("highscore"));
 		Assert.Equal(2, Engine.drawn.FindAll(d => d.text == "3").Count);
