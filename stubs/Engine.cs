@@ -258,7 +258,7 @@ namespace UnityEngine
 	/// <summary>One thing that OnGUI drew: a Button, Label or Texture, with its rect on the screen.</summary>
 	public class GUIRecord
 	{
-		public string kind, text, texture, style, tooltip;
+		public string kind, text, texture, style;
 		public GUIStyle styleRef;
 		public Rect rect;
 

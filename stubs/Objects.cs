@@ -20,7 +20,7 @@ namespace UnityEngine
 		/// <summary>Clones the hierarchy and its components; the clones get Awake now and Start before their first Update.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original is Component c ? c.gameObject : (GameObject)original;
+			GameObject source = (GameObject)original;
 			var map = new Dictionary<Object, Object>();
 			GameObject clone = Clone(source, null, map);
 			clone.name = source.name + "(Clone)";
@@ -30,7 +30,7 @@ namespace UnityEngine
 				if (pair.Key is Component from)
 					CopyFields(from, (Component)pair.Value, map);
 			Engine.AwakePending();
-			return original is Component ? map[original] : clone;
+			return clone;
 		}
 
 		static GameObject Clone(GameObject source, Transform parent, Dictionary<Object, Object> map)

@@ -85,6 +85,16 @@ public class RideTests : RideScene
 		Assert.True(bike.transform.position.x > 1);
 		Engine.Hold("right", 600);
 		Assert.InRange(bike.transform.position.x, 9, 10.5f);
+
+		bike.isPC = false;
+		Engine.Tilt(-1);
+		Engine.touches.Add(new Touch { position = new Vector2(1150, 100), fingerId = 3 });
+		Engine.Step(60);
+		Assert.True(bike.transform.position.x < 8);
+		Assert.InRange(bike.currentSpeed, 40, 41);
+		Engine.touches[0] = new Touch { position = new Vector2(1150, 100), fingerId = 3, phase = TouchPhase.Ended };
+		Engine.Step(60);
+		Assert.InRange(bike.currentSpeed, 34, 35);
 	}
 
 	[Fact]
