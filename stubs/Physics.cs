@@ -95,7 +95,8 @@ namespace UnityEngine
 			return p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
 		}
 
-		/// <summary>Moves each body by its velocity, then sends the messages of pairs that started to overlap.</summary>
+		/// <summary>Moves each body by its velocity, then sends the messages of pairs that started to overlap;
+		/// as in the engine, one of the two needs a body, and boxes of the same body never meet.</summary>
 		internal static void Step()
 		{
 			foreach (Rigidbody rb in Engine.components.OfType<Rigidbody>().Where(r => !r.destroyed && r.gameObject.activeInHierarchy).ToArray())
