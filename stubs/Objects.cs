@@ -210,7 +210,7 @@ namespace UnityEngine
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
-			Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, at = Time.time + time, rate = repeatRate });
+			Engine.invokes.Add(new Engine.Invocation { owner = this, method = methodName, at = Time.now + time, rate = repeatRate });
 		}
 	}
 
