@@ -14,13 +14,14 @@ public class TrafficAndRoadTests : RideScene
 		var cars = new traffic_fwd[8];
 		for (int i = 0; i < cars.Length; i++) cars[i] = Car(0, 100 + 20 * i, lanes);
 		Engine.Step(61);
-		foreach (traffic_fwd car in cars)
+		for (int i = 0; i < cars.Length; i++)
 		{
+			traffic_fwd car = cars[i];
 			float x = car.transform.position.x;
 			if (mode == 1) Assert.Contains(lanes, l => l.position.x == x);
 			else if (car.isRotation) Assert.True(x > 0 && car.transform.forward.z < -0.99f);
 			else Assert.True(x < 0.1f && car.transform.forward.z > 0.99f);
-			Assert.InRange(car.transform.position.z - car.transform.forward.z * 10, 99.5f + 20 * System.Array.IndexOf(cars, car), 100.5f + 20 * System.Array.IndexOf(cars, car));
+			Assert.InRange(car.transform.position.z - car.transform.forward.z * 10, 99.5f + 20 * i, 100.5f + 20 * i);
 		}
 	}
 
