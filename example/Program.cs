@@ -27,7 +27,6 @@ public static class Program
 				case "click": Engine.Click(Number(w[1]), Number(w[2])); break;
 				case "key": Engine.Press((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true)); break;
 				case "hold": Engine.Hold(w[1], int.Parse(w[2])); break;
-				case "tilt": Engine.Tilt(Number(w[1])); break;
 				case "set": PlayerPrefs.SetInt(w[1], int.Parse(w[2])); break;
 				case "screen":
 					foreach (GUIRecord r in Engine.drawn) Console.WriteLine(r);
@@ -221,7 +220,7 @@ public static class Program
 		{
 			var car = Obj("traffic_car_" + i, "Car", null, 0, 0.1f, 60 * (i + 1));
 			car.AddComponent<Rigidbody>();
-			Box(car, new Vector3(2, 1.5f, 4), new Vector3(0, 0.75f, 0), false);
+			Box(car, new Vector3(2, 1.5f, 4), new Vector3(0, 0.75f, 0), true);
 			Box(Obj("back", "back", car.transform, 0, 0, -2.2f), new Vector3(2, 1.5f, 0.4f), new Vector3(0, 0.75f, 0), true);
 			Box(Obj("front", "front", car.transform, 0, 0, 2.2f), new Vector3(2, 1.5f, 0.4f), new Vector3(0, 0.75f, 0), true);
 			Box(Obj("near_box", "near_box", car.transform), new Vector3(8, 1, 4), new Vector3(0, 0.5f, 0), true);
