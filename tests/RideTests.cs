@@ -43,12 +43,13 @@ public class RideTests : RideScene
 		Assert.True(bike.isCrash);
 		Assert.False(cams.cam_1.activeSelf);
 		Assert.True(cams.cam_Rag.activeSelf);
-		Assert.Equal(cams.cam_1.transform.position, cams.cam_Rag.transform.position);
 		var crashCam = cams.cam_Rag.GetComponent<camera_Follow>();
-		Assert.Same(bike.Rag_clone.transform, crashCam.target);
-		bike.Rag_clone.transform.position = bike.Rag_clone.transform.position + new Vector3(0, 0, 5);
-		Engine.Step();
-		Assert.Equal(cams.cam_1.transform.position + new Vector3(0, 0, 5), cams.cam_Rag.transform.position);
+		Transform rider = bike.Rag_clone.GetComponent<impulse>().rg.transform;
+		Assert.Same(rider, crashCam.target);
+		Assert.Equal(cams.cam_1.transform.position - bike.transform.position, crashCam.offset);
+		Engine.Step(30);
+		Assert.True(rider.position.z > Z(bike) + 10);
+		Assert.Equal(crashCam.offset, cams.cam_Rag.transform.position - rider.position);
 
 		gui.VideoAdd();
 		Engine.Step();
