@@ -186,9 +186,10 @@ namespace UnityEngine
 		{
 			if (!Input.mouseHeld) mouseTarget = null;
 			else if (mouseTarget != null && !Input.mouseDown) Engine.Send(mouseTarget.gameObject, "OnMouseDrag", null);
+			if (!Input.mouseDown) return;
+			mouseTarget = null;
 			Camera cam = Camera.main;
-			if (!Input.mouseDown || cam == null) return;
-			if (Raycast(cam.transform.position, cam.ScreenDirection(Input.mousePosition), out RaycastHit hit, 10000))
+			if (cam != null && Raycast(cam.transform.position, cam.ScreenDirection(Input.mousePosition), out RaycastHit hit, 10000))
 			{
 				mouseTarget = hit.collider;
 				Engine.Send(hit.collider.gameObject, "OnMouseDown", null);

@@ -90,7 +90,7 @@ public class OtherScriptsTests : SceneTest
 		Assert.True(stop.camAnim.isPlaying && bg.transform.GetChild(0).gameObject.activeSelf);
 
 		target.AddComponent<RotateObj>();
-		Engine.Mouse(740, 400, true);
+		Engine.Mouse(660, 400, true);
 		Engine.Step();
 		Engine.Mouse(640, 300, true);
 		Engine.Step();
