@@ -376,6 +376,7 @@ public class Car_Control : MonoBehaviour {
 			FX_pickup_coin.SetActive(true);
 			other.gameObject.SetActive(false);
 			Destroy(other.gameObject,2);
+			isPickup_coin = false;
 			// is_true lets only one pending coroutine hide the coin effect. Coins taken within the
 			// 0.3 s window don't extend it.
 			if(!is_true){

@@ -28,15 +28,14 @@ public class InstantRoadZombies : MonoBehaviour
 	public void Update ()
 	{
 		if(en_leftZombie){
-			// The spawned copy is stored back into the same field, so the next spawn clones that
-			// copy rather than the first prefab.
-			leftZombie = (GameObject) Instantiate(leftZombie, new Vector3(spawnLeft.transform.position.x, spawnLeft.transform.position.y, spawnLeft.transform.position.z), Quaternion.EulerAngles(0, x, 0));
+			// Each spawn clones the prefab; the copy is not stored, so it may be destroyed in play.
+			Instantiate(leftZombie, new Vector3(spawnLeft.transform.position.x, spawnLeft.transform.position.y, spawnLeft.transform.position.z), Quaternion.EulerAngles(0, x, 0));
 			// Clearing the flag limits each enable to one zombie per frame it is set.
 			en_leftZombie = false;
 		}
 		
 		if(en_rightZombie){
-			rightZombie = (GameObject) Instantiate(rightZombie, new Vector3(spawnRight.transform.position.x, spawnRight.transform.position.y, spawnRight.transform.position.z), Quaternion.EulerAngles(0, y, 0));
+			Instantiate(rightZombie, new Vector3(spawnRight.transform.position.x, spawnRight.transform.position.y, spawnRight.transform.position.z), Quaternion.EulerAngles(0, y, 0));
 			en_rightZombie = false;
 		}
 		

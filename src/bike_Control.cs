@@ -290,7 +290,7 @@ public class bike_Control : MonoBehaviour {
 		// This overwrites whatever physics did to the velocity, so speed changes must go through
 		// `speed`.
 		rb.velocity = transform.forward * speed;
-		StartCoroutine(ApplyBoost());
+		if(!Fx_TurboBoost_B.activeSelf) StartCoroutine(ApplyBoost());
 		Deposit();
 		
 		}

@@ -412,6 +412,7 @@ public class gameplayGUI : MonoBehaviour
 			if (GUI.Button(new Rect(199f, 425f, 283f, 90f), string.Empty, menu))
 			{
 				Application.LoadLevel("game_menu_scene");
+				Time.timeScale = 1f;
 			}
 			if (GUI.Button(new Rect(499f, 425f, 283f, 90f), string.Empty, restart))
 			{
@@ -437,8 +438,8 @@ public class gameplayGUI : MonoBehaviour
 			bikeScript.currentSpeed = 0;
 			bikeScript.rb.velocity = base.transform.forward * bikeScript.speed;
 			print("isWatchVideo");
-			// Only one continue per game is offered; once watchCount exceeds 1 this branch goes
-			// straight to game over.
+			// The offer comes while watchCount is at most 1, so a game has at most two continues;
+			// once watchCount exceeds 1 this branch goes straight to game over.
 			if (!(watchCount > 1f))
 			{
 				print("watchCount <= 1");
@@ -454,9 +455,12 @@ public class gameplayGUI : MonoBehaviour
 				{
 					Debug.Log("Incentice ads");
 					print("isEnable_WatchVideoTime");
-					// Uses scaled deltaTime inside OnGUI, which can run several times per frame;
-					// the countdown therefore depends on timeScale and the repaint rate.
-					continueTime -= Time.deltaTime;
+					// Uses scaled deltaTime, so the countdown depends on timeScale. OnGUI runs
+					// several times per frame, so it counts down in the repaint pass only.
+					if (Event.current.type == EventType.Repaint)
+					{
+						continueTime -= Time.deltaTime;
+					}
 					// Truncates toward zero, so 9.7 s displays as 9.
 					displayTime = (int)continueTime;
 					if (!(continueTime > 0f))
@@ -511,8 +515,12 @@ public class gameplayGUI : MonoBehaviour
 			if (!IsStop)
 			{
 				// Lets physics run for about 3 s of scaled time, for example so the crash can play
-				// out, before freezing the game. IsStop makes the freeze happen only once.
-				StopTimer += Time.deltaTime;
+				// out, before freezing the game, counted in the repaint pass only. IsStop makes the
+				// freeze happen only once.
+				if (Event.current.type == EventType.Repaint)
+				{
+					StopTimer += Time.deltaTime;
+				}
 				if (!(StopTimer <= 3f))
 				{
 					Time.timeScale = 0f;

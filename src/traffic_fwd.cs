@@ -207,8 +207,7 @@ public class traffic_fwd : MonoBehaviour
 				if (hit.collider.tag == "back")
 				{
 					// The front car's script is fetched once and cached until the ray hits
-					// something not tagged "back"; the cache is not reset when the ray hits
-					// nothing.
+					// something not tagged "back", or nothing.
 					if (!isGet)
 					{
 						// Assumes the "back" collider sits on a child of the car root that holds
@@ -221,6 +220,9 @@ public class traffic_fwd : MonoBehaviour
 						isExchangeSpeed = true;
 						if (isExchangeSpeed)
 						{
+							x = minSpeed;
+							minSpeed = F_car_script.minSpeed;
+							F_car_script.minSpeed = x;
 							isExchangeSpeed = false;
 						}
 					}
@@ -229,6 +231,10 @@ public class traffic_fwd : MonoBehaviour
 				{
 					isGet = false;
 				}
+			}
+			else
+			{
+				isGet = false;
 			}
 		}
 		else if (Physics.Raycast(origin5, direction, out hit, (float)1))
@@ -258,6 +264,10 @@ public class traffic_fwd : MonoBehaviour
 			{
 				isGet = false;
 			}
+		}
+		else
+		{
+			isGet = false;
 		}
 		// Runs only while isRayCast_down is set; any of the three downward rays hitting a car or
 		// road clears it, so the check settles once.
@@ -470,9 +480,8 @@ public class traffic_fwd : MonoBehaviour
 				isRotation = false;
 				int y = 0;
 				Quaternion quaternion = transform.rotation;
-				// Writes the raw quaternion y component, not an Euler angle; the resulting facing
-				// depends on how Unity normalises the quaternion.
-				quaternion.y = y;
+				// y is an Euler angle about the vertical axis.
+				quaternion = Quaternion.Euler(0, y, 0);
 				transform.rotation = quaternion;
 				float x6 = -7.5f;
 				Vector3 vector16 = transform.position;
@@ -484,7 +493,7 @@ public class traffic_fwd : MonoBehaviour
 				isRotation = false;
 				int y2 = 0;
 				Quaternion quaternion4 = transform.rotation;
-				quaternion4.y = y2;
+				quaternion4 = Quaternion.Euler(0, y2, 0);
 				transform.rotation = quaternion4;
 				float x7 = -3.6f;
 				Vector3 vector19 = transform.position;
@@ -496,7 +505,7 @@ public class traffic_fwd : MonoBehaviour
 				isRotation = false;
 				int y3 = 0;
 				Quaternion quaternion7 = transform.rotation;
-				quaternion7.y = y3;
+				quaternion7 = Quaternion.Euler(0, y3, 0);
 				transform.rotation = quaternion7;
 				float x8 = position3.transform.position.x;
 				Vector3 vector22 = transform.position;
@@ -508,7 +517,7 @@ public class traffic_fwd : MonoBehaviour
 				isRotation = true;
 				int y4 = 180;
 				Quaternion quaternion10 = transform.rotation;
-				quaternion10.y = y4;
+				quaternion10 = Quaternion.Euler(0, y4, 0);
 				transform.rotation = quaternion10;
 				float x9 = 3.6f;
 				Vector3 vector25 = transform.position;
@@ -520,7 +529,7 @@ public class traffic_fwd : MonoBehaviour
 				isRotation = true;
 				int y5 = 180;
 				Quaternion quaternion13 = transform.rotation;
-				quaternion13.y = y5;
+				quaternion13 = Quaternion.Euler(0, y5, 0);
 				transform.rotation = quaternion13;
 				float x10 = 7.5f;
 				Vector3 vector28 = transform.position;

@@ -36,7 +36,7 @@ namespace UnityEngine
 		/// <summary>Whether log lines are also written to standard error.</summary>
 		public static bool echo;
 		public static List<string> log = new List<string>();
-		/// <summary>What the last OnGUI pass drew.</summary>
+		/// <summary>What the last OnGUI pass, the repaint, drew.</summary>
 		public static List<GUIRecord> drawn = new List<GUIRecord>();
 
 		/// <summary>A clean engine: no objects, no saved values, no input, time at 0.</summary>
@@ -71,7 +71,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>Runs one frame: Awake and Start where due, FixedUpdate and a physics step, Update, coroutines,
-		/// Invoke, LateUpdate, one OnGUI pass, then pending destroys and a requested level load.</summary>
+		/// Invoke, LateUpdate, the OnGUI passes (layout, a mouse-down where the mouse went down, repaint), then pending
+		/// destroys and a requested level load.</summary>
 		public static void Step()
 		{
 			frame++;
@@ -98,14 +99,19 @@ namespace UnityEngine
 						Debug.LogError("Trying to Invoke method: " + inv.owner.GetType().Name + "." + inv.method + " couldn't be called.");
 				}
 			foreach (MonoBehaviour b in Live()) Call(b, "LateUpdate", null);
-			drawn.Clear();
-			GUI.used = false;
-			foreach (MonoBehaviour b in Live())
+			foreach (EventType pass in new[] { EventType.Layout, EventType.MouseDown, EventType.Repaint })
 			{
-				GUI.matrix = Matrix4x4.identity;
-				GUI.skin = null;
-				GUI.tooltip = "";
-				Call(b, "OnGUI", null);
+				if (pass == EventType.MouseDown && !Input.GetMouseButtonDown(0)) continue;
+				Event.current.type = pass;
+				drawn.Clear();
+				GUI.used = false;
+				foreach (MonoBehaviour b in Live())
+				{
+					GUI.matrix = Matrix4x4.identity;
+					GUI.skin = null;
+					GUI.tooltip = "";
+					Call(b, "OnGUI", null);
+				}
 			}
 			foreach (var d in pendingDestroys.ToArray())
 				if (d.Item2 <= Time.now + 1e-6)

@@ -1,5 +1,5 @@
 // Stand-in for the engine's immediate-mode GUI (UnityEngine): what is drawn is recorded for the
-// host, and a Button answers true when the mouse went down this frame inside its rect.
+// host, and a Button answers true in the mouse-down pass when the mouse went down inside its rect.
 namespace UnityEngine
 {
 	public class GUIStyleState
@@ -24,6 +24,15 @@ namespace UnityEngine
 
 	public class GUISkin : Object { }
 
+	public enum EventType { MouseDown, Repaint, Layout }
+
+	/// <summary>The event that the running OnGUI pass handles.</summary>
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type;
+	}
+
 	public static class GUI
 	{
 		public static Matrix4x4 matrix = Matrix4x4.identity;
@@ -42,7 +51,7 @@ namespace UnityEngine
 			Vector2 mouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 			bool over = r.Contains(mouse);
 			if (over && !string.IsNullOrEmpty(content.tooltip)) tooltip = content.tooltip;
-			if (!over || used || !Input.GetMouseButtonDown(0)) return false;
+			if (!over || used || Event.current.type != EventType.MouseDown) return false;
 			used = true;
 			return true;
 		}

@@ -20,6 +20,7 @@ namespace UnityEngine
 		/// <summary>Clones the hierarchy and its components; the clones get Awake now and Start before their first Update.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
+			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject source = (GameObject)original;
 			var map = new Dictionary<Object, Object>();
 			GameObject clone = Clone(source, null, map);

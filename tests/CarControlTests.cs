@@ -29,12 +29,13 @@ public class CarControlTests : SceneTest
 	}
 
 	/// <summary>A trigger tagged as given where the car is, entered on the next step.</summary>
-	void Touch(string tag)
+	GameObject Touch(string tag)
 	{
 		var go = Obj(tag, tag);
 		go.transform.position = car.transform.position;
 		Box(go, Vector3.one, true);
 		Engine.Step();
+		return go;
 	}
 
 	[Fact]
@@ -63,6 +64,7 @@ public class CarControlTests : SceneTest
 		Touch("coin_Normal");
 		Touch("coin_Special");
 		Assert.Equal(6, PlayerPrefs.GetInt("coin_count"));
+		Assert.True(Touch("back").activeSelf);
 		Touch("clock");
 		Engine.Step(30);
 		Assert.Equal(4, car.TotalPlayTime);

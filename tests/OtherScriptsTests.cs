@@ -32,11 +32,17 @@ public class OtherScriptsTests : SceneTest
 		spawner.leftZombie = walker.gameObject;
 		spawner.rightZombie = Add<rightZombieRoadInstant>("right_zombie").gameObject;
 		Engine.Step();
-		spawner.en_leftZombie = true;
-		Engine.Step();
-		Assert.NotSame(walker.gameObject, spawner.leftZombie);
-		Assert.Equal(new Vector3(-5, 0, 40), spawner.leftZombie.transform.position);
-		Assert.False(spawner.en_leftZombie);
+		foreach (int round in new[] { 1, 2 })
+		{
+			spawner.en_leftZombie = spawner.en_rightZombie = true;
+			Engine.Step();
+			Assert.Equal(new Vector3(-5, 0, 40), GameObject.Find("left_zombie(Clone)").transform.position);
+			Assert.Equal(new Vector3(5, 0, 40), GameObject.Find("right_zombie(Clone)").transform.position);
+			Assert.False(spawner.en_leftZombie);
+			Object.Destroy(GameObject.Find("left_zombie(Clone)"));
+			Object.Destroy(GameObject.Find("right_zombie(Clone)"));
+			Engine.Step();
+		}
 
 		Engine.Step(299);
 		Assert.InRange(walker.transform.position.x, 4.9f, 5.1f);

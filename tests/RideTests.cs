@@ -343,6 +343,7 @@ public class RideTests : RideScene
 		Engine.Press(KeyCode.Escape);
 		Press(gui.menu);
 		Assert.Equal("game_menu_scene", Engine.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
 
 		foreach (int expected in new[] { 1, 2, 0 })
 		{

@@ -19,7 +19,7 @@ public class TrafficAndRoadTests : RideScene
 			traffic_fwd car = cars[i];
 			float x = car.transform.position.x;
 			if (mode == 1) Assert.Contains(lanes, l => l.position.x == x);
-			else if (car.isRotation) Assert.True(x > 0 && car.transform.forward.z < -0.99f);
+			else if (car.isRotation) Assert.True(x > 0 && car.transform.forward == Vector3.back);
 			else Assert.True(x < 0.1f && car.transform.forward.z > 0.99f);
 			Assert.InRange(car.transform.position.z - car.transform.forward.z * 10, 99.5f + 20 * i, 100.5f + 20 * i);
 		}
