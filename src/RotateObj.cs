@@ -11,10 +11,10 @@ public class RotateObj : MonoBehaviour
 		
 		Vector3 targetDir = Camera.main.WorldToScreenPoint(transform.position);
 		targetDir = Input.mousePosition - targetDir;
-		// 57.29578 converts radians to degrees; the offset stores how far the cursor angle leads
-		// the object's right axis at the moment of the click.
-		baseAngle = Mathf.Atan2(targetDir.y, targetDir.x) * 57.29578f;
-		baseAngle -= Mathf.Atan2(transform.right.y, transform.right.x) * 57.29578f;
+		// The offset stores how far the cursor angle leads the object's right axis at the moment
+		// of the click.
+		baseAngle = Mathf.Atan2(targetDir.y, targetDir.x) * Mathf.Rad2Deg;
+		baseAngle -= Mathf.Atan2(transform.right.y, transform.right.x) * Mathf.Rad2Deg;
 		
 	}
 	
@@ -25,7 +25,7 @@ public class RotateObj : MonoBehaviour
 		targetDir = Input.mousePosition - targetDir;
 		// Subtracting the stored offset keeps the object from jumping when dragging starts; it
 		// turns about the screen-facing z axis.
-		float rawValue = Mathf.Atan2(targetDir.y, targetDir.x) * 57.29578f - baseAngle;
+		float rawValue = Mathf.Atan2(targetDir.y, targetDir.x) * Mathf.Rad2Deg - baseAngle;
 		transform.rotation = Quaternion.AngleAxis(rawValue, Vector3.forward);
 		
 	}

@@ -28,8 +28,7 @@ public class Test : MonoBehaviour
 			i += 1;
 			such = false;
 		}
-		string text = i.ToString();
-		Debug.Log(text.Length);
+		Debug.Log(i.ToString().Length);
 	}
 
 	public virtual void Main()

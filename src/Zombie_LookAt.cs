@@ -18,21 +18,19 @@ public class Zombie_LookAt : MonoBehaviour
 	public virtual void Start()
 	{
 		// Throws in Start if no object named LeftHandZombie exists.
-		look = (UnityEngine.Transform)GameObject.Find("LeftHandZombie").GetComponent(typeof(Transform));
+		look = (Transform)GameObject.Find("LeftHandZombie").GetComponent(typeof(Transform));
 	}
 
 	public virtual void Update()
 	{
 		transform.LookAt(look);
 		// Zeroing x and z leaves only the yaw, so the object does not tilt.
-		int x = (int)0;
 		Vector3 eulerAngles = transform.eulerAngles;
-		eulerAngles.x = x;
+		eulerAngles.x = 0;
 		transform.eulerAngles = eulerAngles;
-		int z = (int)0;
-		Vector3 vector2 = transform.eulerAngles;
-		vector2.z = z;
-		transform.eulerAngles = vector2;
+		eulerAngles = transform.eulerAngles;
+		eulerAngles.z = 0;
+		transform.eulerAngles = eulerAngles;
 	}
 
 	public virtual void Main()

@@ -328,7 +328,7 @@ public class gameplayGUI : MonoBehaviour
 		}
 		// Counts down only while positive, so it rests at or just below zero and never keeps
 		// falling.
-		if (!(timer_respawn <= 0f))
+		if (timer_respawn > 0f)
 		{
 			timer_respawn -= Time.deltaTime;
 		}
@@ -436,11 +436,11 @@ public class gameplayGUI : MonoBehaviour
 			bikeScript.isNeutral = true;
 			bikeScript.speed = 0;
 			bikeScript.currentSpeed = 0;
-			bikeScript.rb.velocity = base.transform.forward * bikeScript.speed;
+			bikeScript.rb.velocity = transform.forward * bikeScript.speed;
 			print("isWatchVideo");
 			// The offer comes while watchCount is at most 1, so a game has at most two continues;
 			// once watchCount exceeds 1 this branch goes straight to game over.
-			if (!(watchCount > 1f))
+			if (watchCount <= 1f)
 			{
 				print("watchCount <= 1");
 				if (!IsSetContinueTime)
@@ -463,7 +463,7 @@ public class gameplayGUI : MonoBehaviour
 					}
 					// Truncates toward zero, so 9.7 s displays as 9.
 					displayTime = (int)continueTime;
-					if (!(continueTime > 0f))
+					if (continueTime <= 0f)
 					{
 						print("continueTime <= 0");
 						displayTime = 0;
@@ -521,7 +521,7 @@ public class gameplayGUI : MonoBehaviour
 				{
 					StopTimer += Time.deltaTime;
 				}
-				if (!(StopTimer <= 3f))
+				if (StopTimer > 3f)
 				{
 					Time.timeScale = 0f;
 					StopTimer = 0f;

@@ -24,7 +24,7 @@ public class leftZombieRoadInstant : MonoBehaviour
 
 	public leftZombieRoadInstant()
 	{
-		this.sensorLength = (float)10;
+		this.sensorLength = 10f;
 		this.startPoint = 0.2f;
 	}
 
@@ -42,14 +42,14 @@ public class leftZombieRoadInstant : MonoBehaviour
 			transform.position = transform.position + Vector3.right * Time.deltaTime * speed;
 		}
 		// From 5 to 10 seconds, walk left; past 10 restart the cycle moving right.
-		if (!(tame_move <= (float)5))
+		if (tame_move > 5)
 		{
 			en_move = false;
 			transform.position = transform.position - Vector3.right * Time.deltaTime * speed;
-			if (!(tame_move <= (float)10))
+			if (tame_move > 10)
 			{
 				en_move = true;
-				tame_move = (float)0;
+				tame_move = 0f;
 			}
 		}
 		if (en_spawn)
@@ -61,21 +61,18 @@ public class leftZombieRoadInstant : MonoBehaviour
 
 	public virtual void Sensor()
 	{
-		Vector3 origin = default(Vector3);
 		RaycastHit hitInfo = default(RaycastHit);
-		origin = transform.position;
-		origin = origin + transform.forward * startPoint;
+		Vector3 origin = transform.position + transform.forward * startPoint;
 		// A RightBox within sensorLength ahead pushes the zombie 100 units along z.
-		if (Physics.Raycast(new Vector3(origin.x, origin.y, origin.z), transform.forward, out hitInfo, sensorLength) && hitInfo.transform.tag == "RightBox")
+		if (Physics.Raycast(origin, transform.forward, out hitInfo, sensorLength) && hitInfo.transform.tag == "RightBox")
 		{
-			float z = transform.position.z + 100;
 			Vector3 position = transform.position;
-			position.z = z;
+			position.z = transform.position.z + 100;
 			transform.position = position;
 		}
 		// When nothing is hit, hitInfo.point is the zero vector, so the debug line goes to the
 		// world origin.
-		Debug.DrawLine(new Vector3(origin.x, origin.y, origin.z), hitInfo.point, Color.red);
+		Debug.DrawLine(origin, hitInfo.point, Color.red);
 	}
 
 	public virtual void Main()

@@ -18,7 +18,7 @@ public class lights : MonoBehaviour
 	public virtual void Start()
 	{
 		// Unity calls the method by name; it must exist on a component of this object.
-		InvokeRepeating("LightsOnOFF", (float)2, (float)2);
+		InvokeRepeating("LightsOnOFF", 2f, 2f);
 	}
 
 	public virtual void Update()

@@ -26,13 +26,13 @@ public class menuCarSpeed : MonoBehaviour
 	public virtual void Update()
 	{
 		// Does nothing while paused, so the car does not keep moving when timeScale is 0.
-		if (!(Time.timeScale == 0f))
+		if (Time.timeScale != 0f)
 		{
-			rb.velocity = base.transform.forward * speed;
+			rb.velocity = transform.forward * speed;
 			foreach (Transform wheel_transform in Wheel_transform)
 			{
-				// Spins a fixed number of degrees per frame, so the wheel speed follows the frame
-				// rate rather than the value in speed.
+				// Spins speed degrees per frame, not scaled by deltaTime, so the wheel speed follows
+				// the frame rate.
 				wheel_transform.Rotate(Vector3.right * speed);
 			}
 		}

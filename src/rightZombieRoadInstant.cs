@@ -33,14 +33,14 @@ public class rightZombieRoadInstant : MonoBehaviour
 			transform.position = transform.position - Vector3.right * Time.deltaTime * speed;
 		}
 		// Past 5 seconds move the other way; past 10 reset the timer and resume.
-		if (!(tame_move <= (float)5))
+		if (tame_move > 5)
 		{
 			en_move = false;
 			transform.position = transform.position + Vector3.right * Time.deltaTime * speed;
-			if (!(tame_move <= (float)10))
+			if (tame_move > 10)
 			{
 				en_move = true;
-				tame_move = (float)0;
+				tame_move = 0f;
 			}
 		}
 		if (en_spawn)

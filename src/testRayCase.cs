@@ -25,16 +25,13 @@ public class testRayCase : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector3 origin = default(Vector3);
 		RaycastHit hitInfo = default(RaycastHit);
-		origin = transform.position;
-		origin = origin + transform.forward * startPoint;
+		Vector3 origin = transform.position + transform.forward * startPoint;
 		// The ray starts 0.5 units up and startPoint units forward, so it clears the ground and
 		// this object's own collider.
 		if (Physics.Raycast(new Vector3(origin.x, origin.y + 0.5f, origin.z), transform.forward, out hitInfo, sensorLength))
 		{
-			float distance = hitInfo.distance;
-			Debug.Log(distance);
+			Debug.Log(hitInfo.distance);
 		}
 		// With no hit, the line ends at the world origin.
 		Debug.DrawLine(new Vector3(origin.x, origin.y + 0.5f, origin.z), hitInfo.point, Color.red);
