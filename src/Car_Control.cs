@@ -190,7 +190,7 @@ public class Car_Control : MonoBehaviour {
 		gui_script.display_speed = displayspeed;//Speedometer
 		// Truncates distance to one decimal step: z/300 minus its remainder mod 0.1. For z = 1000,
 		// 3.333 - 0.0333 gives 3.3. C# % keeps the sign, so a negative z truncates toward zero.
-		gui_script.display_distance = ((transform.position.z/300)-(((transform.position.z/300)%(0.1f))));//*** To display Score constantly on gameplay
+		gui_script.display_distance = transform.position.z/300 - transform.position.z/300 % 0.1f;//*** To display Score constantly on gameplay
 		if(isPC) 
 			PC_Controls();
 		VehicleMinimumSpeed ();//Always the Player Car moves
@@ -219,7 +219,7 @@ public class Car_Control : MonoBehaviour {
 		// With minSpeed 12.5 this only accelerates while currentSpeed is 11 or less. The gap below
 		// minSpeed keeps it from fighting Deceleration, which stops at 12. The step is per frame,
 		// so the ramp depends on frame rate.
-		if(!isDisable_Speed && !(currentSpeed >= (minSpeed-1))){//To have a minimum speed of Player car
+		if(!isDisable_Speed && currentSpeed < minSpeed-1){//To have a minimum speed of Player car
 			speed+=AccelerationFactor;
 			// speed is the source of truth. Velocity is rebuilt from it along the car's forward
 			// axis.
@@ -230,7 +230,7 @@ public class Car_Control : MonoBehaviour {
 	public void	Deceleration (){//To decrease Player car speed
 		// Coasting applies only with neither button held, above minSpeed, and outside boosts or
 		// hit recovery.
-		if(!isBrake_Btn_down && !isRace_Btn_down && !(currentSpeed <= minSpeed) && !isBoost && !isDisable_Speed){//For deceleration reset to initial speed
+		if(!isBrake_Btn_down && !isRace_Btn_down && currentSpeed > minSpeed && !isBoost && !isDisable_Speed){//For deceleration reset to initial speed
 			speed-=DecelerationFactor;
 			rb.velocity = transform.forward * speed;
 		}
@@ -260,7 +260,7 @@ public class Car_Control : MonoBehaviour {
 		}
 
 		if(isRace_Btn_down && !isDisable_Speed){//To check whether Player car crossed maximum limit of speed
-			if(!(currentSpeed >= topSpeed)){
+			if(currentSpeed < topSpeed){
 				// In these speed bands the nose dips 4 degrees less than the full tilt_UD.
 				if(currentSpeed >= 15 && currentSpeed <= 17)euler.x = Mathf.Lerp(euler.x,-tilt_UD+4,Time.deltaTime*2);//For static tilt down to control the volocity
 				else if(currentSpeed >= 25 && currentSpeed <= 27)euler.x = Mathf.Lerp(euler.x,-tilt_UD+4,Time.deltaTime*2);//For static tilt down to control the volocity
@@ -271,7 +271,7 @@ public class Car_Control : MonoBehaviour {
 			else euler.x = Mathf.Lerp(euler.x,0f,Time.deltaTime*2);
 		}
 		else if(isBrake_Btn_down && !isDisable_Speed){//To check whether Player car crossed maximum limit of brake
-			if(!(currentSpeed <= minSpeed))euler.x = Mathf.Lerp(euler.x,tilt_UD,Time.deltaTime*2);//x movement of vehicle transform
+			if(currentSpeed > minSpeed)euler.x = Mathf.Lerp(euler.x,tilt_UD,Time.deltaTime*2);//x movement of vehicle transform
 			else euler.x = Mathf.Lerp(euler.x,0f,Time.deltaTime*2);
 		}
 		else euler.x = Mathf.Lerp(euler.x,0f,Time.deltaTime*2);
@@ -633,20 +633,19 @@ public class Car_Control : MonoBehaviour {
 		while (i < touchCount) {
 			Touch touch = Input.GetTouch(i);
 			bool isRace_Btn_Touch = false;
-			Vector2 touchpos;touchpos = default(Vector2);
-			touchpos = touch.position;
+			Vector2 touchpos = touch.position;
 			// Touch positions have their origin at the bottom left, while the GUI Rects count from
 			// the top. Y is flipped before the hit test.
-			touchpos.y = (Screen.height - touchpos.y);
+			touchpos.y = Screen.height - touchpos.y;
 			if(RaceZone.Contains(touchpos))isRace_Btn_Touch = true;//If touch is within race button
 			if(isRace_Btn_Touch){
 				// Whichever finger is in the zone takes ownership. The button then stays held for
 				// that finger even if it slides out of the zone, until that finger ends or is
 				// canceled.
-				if(((Race_FingerId == -1) || (Race_FingerId != touch.fingerId)))Race_FingerId = touch.fingerId;//If touch is within race button,then track finger ID
+				if(Race_FingerId == -1 || Race_FingerId != touch.fingerId)Race_FingerId = touch.fingerId;//If touch is within race button,then track finger ID
 			}
 			if(Race_FingerId == touch.fingerId){
-				if(((TouchPhase.Ended == touch.phase) || (TouchPhase.Canceled == touch.phase))){
+				if(TouchPhase.Ended == touch.phase || TouchPhase.Canceled == touch.phase){
 					isRace_Btn_down = false;//Touch with Race button
 					Race_FingerId = -1;//Reset the field if touch ends
 				}
@@ -655,10 +654,10 @@ public class Car_Control : MonoBehaviour {
 			bool isBrake_Btn_Touch = false;
 			if(BrakeZone.Contains(touchpos))isBrake_Btn_Touch = true;//If touch is within brake button
 			if(isBrake_Btn_Touch){
-				if(((Brake_FingerId == -1) || (Brake_FingerId != touch.fingerId)))Brake_FingerId = touch.fingerId;//If touch is within brake button,then track finger ID
+				if(Brake_FingerId == -1 || Brake_FingerId != touch.fingerId)Brake_FingerId = touch.fingerId;//If touch is within brake button,then track finger ID
 			}
 			if(Brake_FingerId == touch.fingerId){
-				if(((TouchPhase.Ended == touch.phase) || (TouchPhase.Canceled == touch.phase))){
+				if(TouchPhase.Ended == touch.phase || TouchPhase.Canceled == touch.phase){
 					isBrake_Btn_down = false;//Touch with Brake button
 					Brake_FingerId = -1;//Reset the field if touch ends
 				}
@@ -700,12 +699,12 @@ public class Car_Control : MonoBehaviour {
 		if(isRace_Btn_down){
 			// Race adds RaceFactor per frame while below topSpeed. It has no effect during a boost
 			// or while speed is disabled.
-			if(!isBoost && !isDisable_Speed && !(currentSpeed >= topSpeed)){//To check whether Player car crossed maximum limit of speed
+			if(!isBoost && !isDisable_Speed && currentSpeed < topSpeed){//To check whether Player car crossed maximum limit of speed
 				speed+=RaceFactor;
 				rb.velocity = transform.forward*speed;
 			}
 		}
-		else if(isBrake_Btn_down && !isBoost && !isDisable_Speed && !(currentSpeed <= minSpeed)){//To check whether Player car crossed maximum limit of brake
+		else if(isBrake_Btn_down && !isBoost && !isDisable_Speed && currentSpeed > minSpeed){//To check whether Player car crossed maximum limit of brake
 			speed -= BrakeFactor;
 			rb.velocity = transform.forward * speed;
 		}

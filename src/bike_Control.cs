@@ -419,8 +419,7 @@ public class bike_Control : MonoBehaviour {
 		Touch touch = Input.GetTouch(fingerIndex);
 		bool _gas = false;
 		
-		Vector2 mousePos = new Vector2();
-		mousePos = touch.position;
+		Vector2 mousePos = touch.position;
 		// Touch positions have their origin at the bottom left and GUI rects at the top left, so y
 		// is flipped before the hit test.
 		mousePos.y = Screen.height - mousePos.y;
@@ -643,8 +642,6 @@ public class bike_Control : MonoBehaviour {
 	/// child rigidbody gets an impulse equal to the bike's velocity.
 	/// </summary>
 	public virtual void RagDoll_Force(Transform a){
-		int i =0;
-		
 		if(a.GetChild(0).GetComponent(typeof(Rigidbody)) as Rigidbody !=null)
 		(a.GetChild(0).GetComponent(typeof(Rigidbody))as Rigidbody).AddForce(this.gameObject.rigidbody.velocity,ForceMode.Impulse );
 		
