@@ -413,9 +413,9 @@ public class bike_Control : MonoBehaviour {
 	/*Race Brake*/
 	public virtual void Race_Brake () {
 	
-		int i = Input.touchCount;
+		int touchCount = Input.touchCount;
 				
-	for(int fingerIndex=0;fingerIndex<i;fingerIndex++){
+	for(int fingerIndex=0;fingerIndex<touchCount;fingerIndex++){
 		Touch touch = Input.GetTouch(fingerIndex);
 		bool _gas = false;
 		
@@ -641,18 +641,18 @@ public class bike_Control : MonoBehaviour {
 	/// The clone needs at least four children, because GetChild throws on a missing index. Each
 	/// child rigidbody gets an impulse equal to the bike's velocity.
 	/// </summary>
-	public virtual void RagDoll_Force(Transform a){
-		if(a.GetChild(0).GetComponent(typeof(Rigidbody)) as Rigidbody !=null)
-		(a.GetChild(0).GetComponent(typeof(Rigidbody))as Rigidbody).AddForce(this.gameObject.rigidbody.velocity,ForceMode.Impulse );
+	public virtual void RagDoll_Force(Transform ragdoll){
+		if(ragdoll.GetChild(0).GetComponent(typeof(Rigidbody)) as Rigidbody !=null)
+		(ragdoll.GetChild(0).GetComponent(typeof(Rigidbody))as Rigidbody).AddForce(this.gameObject.rigidbody.velocity,ForceMode.Impulse );
 		
-		if(a.GetChild(1).GetComponent(typeof(Rigidbody)) as Rigidbody !=null)
-		(a.GetChild(1).GetComponent(typeof(Rigidbody))as Rigidbody).AddForce(this.gameObject.rigidbody.velocity,ForceMode.Impulse );
+		if(ragdoll.GetChild(1).GetComponent(typeof(Rigidbody)) as Rigidbody !=null)
+		(ragdoll.GetChild(1).GetComponent(typeof(Rigidbody))as Rigidbody).AddForce(this.gameObject.rigidbody.velocity,ForceMode.Impulse );
 		
-		if(a.GetChild(2).GetComponent(typeof(Rigidbody)) as Rigidbody !=null)
-		(a.GetChild(2).GetComponent(typeof(Rigidbody))as Rigidbody).AddForce(this.gameObject.rigidbody.velocity,ForceMode.Impulse );
+		if(ragdoll.GetChild(2).GetComponent(typeof(Rigidbody)) as Rigidbody !=null)
+		(ragdoll.GetChild(2).GetComponent(typeof(Rigidbody))as Rigidbody).AddForce(this.gameObject.rigidbody.velocity,ForceMode.Impulse );
 
-		if(a.GetChild(3).GetComponent(typeof(Rigidbody)) as Rigidbody !=null)
-		(a.GetChild(3).GetComponent(typeof(Rigidbody))as Rigidbody).AddForce(this.gameObject.rigidbody.velocity,ForceMode.Impulse );
+		if(ragdoll.GetChild(3).GetComponent(typeof(Rigidbody)) as Rigidbody !=null)
+		(ragdoll.GetChild(3).GetComponent(typeof(Rigidbody))as Rigidbody).AddForce(this.gameObject.rigidbody.velocity,ForceMode.Impulse );
 
 	
 	}
